@@ -64,9 +64,10 @@ public class LevelTests : GameTest {
 		PlayerPrefs.SetInt("levels", 5);
 		Run("load Lab_1", "touch Exit", "frames 120");
 		Assert.Equal("Lab_2", Engine.Scene);
+		Assert.Equal(5, PlayerPrefs.GetInt("levels"));
 		Run("load Lab_9", "touch Exit", "frames 120");
 		Assert.Equal("Lab_10_Android", Engine.Scene);
-		Assert.Equal(5, PlayerPrefs.GetInt("levels"));
+		Assert.Equal(10, PlayerPrefs.GetInt("levels"));
 		Run("touch Exit", "frames 120");
 		Assert.Equal("Random", Engine.Scene);
 	}

@@ -16,7 +16,6 @@ public class MenueTests : GameTest {
 		Run("load menue");
 		Assert.Equal(0.3f, PlayerPrefs.GetFloat("opt_walk"));
 		Assert.Equal(2f, PlayerPrefs.GetFloat("opt_arrange"));
-		Run("load menue");
 		Click("Options");
 		Click("arrowR");
 		Click("arrowR", last: true);
@@ -58,14 +57,20 @@ public class MenueTests : GameTest {
 	}
 
 	[Fact]
-	public void Level_selection_shows_the_loaded_interstitial_once() {
-		Run("load menue");
-		string printed = Click("Level selection") + Run("frames 60");
-		Assert.Equal(2, printed.Split("Ad shown: interstitial").Length);
+	public void Level_selection_rolls_for_the_interstitial_once_when_opened() {
+		int shown = 0;
+		for(int visit = 0; visit < 30; visit++) {
+			Run("load menue");
+			string printed = Click("Level selection") + Run("frames 60");
+			shown += printed.Split("Ad shown: interstitial").Length - 1;
+			Click("Back");
+		}
+		// One in three visits; a roll on every frame would show it on nearly every visit.
+		Assert.InRange(shown, 1, 24);
 	}
 
 	[Fact]
-	public void Level_selection_moves_up_to_one_past_the_record_and_fades_into_the_level() {
+	public void Level_selection_moves_up_to_the_record_and_fades_into_the_level() {
 		PlayerPrefs.SetInt("levels", 2);
 		Run("load menue");
 		Click("Level selection");
@@ -75,10 +80,10 @@ public class MenueTests : GameTest {
 		Click("→");
 		Click("→");
 		Click("→");
-		Assert.Contains("Ad destroyed: banner", Click("Level 3"));
+		Assert.Contains("Ad destroyed: banner", Click("Level 2"));
 		Assert.Equal("menue", Engine.Scene);
 		Run("frames 120");
-		Assert.Equal("Lab_3", Engine.Scene);
+		Assert.Equal("Lab_2", Engine.Scene);
 		PlayerPrefs.SetInt("levels", 10);
 		Run("load menue");
 		Click("Level 10");

@@ -66,6 +66,7 @@ public class PlayTests : GameTest {
 		Run("slide " + Engine.Controls.FindIndex(c => c.kind == "slider") + " 0.7");
 		Click("Zurück");
 		Assert.Equal(0.7f, PlayerPrefs.GetFloat("opt_walk"));
+		Assert.Equal(2f, PlayerPrefs.GetFloat("opt_arrange"));
 		Assert.Equal(at, Player.position);
 		Click("Resume");
 		float z = Player.position.z;
@@ -105,6 +106,7 @@ public class PlayTests : GameTest {
 		Click("  <size=20>Fog</size>");
 		Click("Zurück", last: true);
 		Assert.Equal(0.5f, PlayerPrefs.GetFloat("opt_walk"));
+		Assert.Equal(2f, PlayerPrefs.GetFloat("opt_arrange"));
 		Assert.Equal(1, PlayerPrefs.GetInt("opt_fog"));
 		Assert.Equal(0, PlayerPrefs.GetInt("opt_minimap"));
 		Assert.Contains("Application.Quit", Click("Quit", last: true));

@@ -19,7 +19,7 @@ public class FirstPersonPauseMenu : MonoBehaviour {
 	public static float arrange_speed = 0.5f;
 	public static bool fog = true;
 	public static bool minimap = false;
-	public static GUISkin myGUIskin = (GUISkin)Resources.Load("textures/GUI/CustomGUISkin") as GUISkin;
+	public static GUISkin myGUIskin;
 
 	public static Texture arrowL, arrowR;
 	// Use this for initialization
@@ -28,6 +28,7 @@ public class FirstPersonPauseMenu : MonoBehaviour {
 		windowRect = new Rect(Screen.width/3,Screen.height/2-Screen.height/3,Screen.width/3,Screen.height/2+Screen.height/4);
 		arrowL = (Texture) Resources.Load("textures/GUI/arrowL");
 		arrowR = (Texture) Resources.Load("textures/GUI/arrowR");
+		myGUIskin = (GUISkin)Resources.Load("textures/GUI/CustomGUISkin") as GUISkin;
 	}
 
 	void waiting() {
@@ -132,11 +133,14 @@ public class FirstPersonPauseMenu : MonoBehaviour {
 		PlayerPrefs.SetInt("opt_minimap",minimap?1:0);
 	}
 	/// <summary>
-	/// Missing keys read as 0, so fog and minimap default to off and both speeds to 0.
+	/// Missing keys read as 0, so fog and minimap default to off, and the speeds fall back to 0.3
+	/// and 2 as in FirstPersonController.
 	/// </summary>
 	private static void loadData() {
 		walk_speed = PlayerPrefs.GetFloat("opt_walk");
+		if(walk_speed == 0) { walk_speed = 0.3f; }
 		arrange_speed = PlayerPrefs.GetFloat("opt_arrange");
+		if(arrange_speed == 0) { arrange_speed = 2; }
 		if(PlayerPrefs.GetInt("opt_fog") == 0) {
 			fog = false;
 		}else {

@@ -42,10 +42,6 @@ public class Menue : MonoBehaviour {
     // Use this for initialization
     void Start() {
 
-        // Runs before the language component is added, so it only fills static settings from
-        // PlayerPrefs and must not touch lang.
-        loadData();
-
         // lang is read by every screen method, so it has to exist before the first OnGUI call.
         gameObject.AddComponent<language>();
         lang = gameObject.GetComponent<language>();
@@ -84,8 +80,8 @@ public class Menue : MonoBehaviour {
         }
         act_level = PlayerPrefs.GetInt("levels");
 
-        // A missing key reads as 0, which is below the slider range, so a default is written.
-        // loadData has already run, so walk_speed keeps the value it read in this call.
+        // A missing key reads as 0, which is below the slider range, so a default is written
+        // before loadData reads the settings.
         if (PlayerPrefs.GetFloat("opt_walk") == 0)
         {
             PlayerPrefs.SetFloat("opt_walk", 0.3f);
@@ -96,6 +92,7 @@ public class Menue : MonoBehaviour {
         {
             PlayerPrefs.SetFloat("opt_arrange", 2f);
         }
+        loadData();
 
         //ADS
          admob = GameObject.Find("Admob");
@@ -114,19 +111,19 @@ public class Menue : MonoBehaviour {
         {
             Main();
         }
-        if (MenueState == "Levelauswahl")
+        else if (MenueState == "Levelauswahl")
         {
             Levelauswahl();
         }
-        if (MenueState == "Optionen")
+        else if (MenueState == "Optionen")
         {
             Optionen();
         }
-        if (MenueState == "Credits")
+        else if (MenueState == "Credits")
         {
             Credits();
         }
-        if (MenueState == "RandomLevel")
+        else if (MenueState == "RandomLevel")
         {
             RandomLevel();
         }
@@ -151,6 +148,12 @@ public class Menue : MonoBehaviour {
         if (GUILayout.Button(lang.main_menue[lang_select,1], GUILayout.Height(button_height)))
         {
             MenueState = "Levelauswahl";
+            // Range(1, 4) returns 1, 2 or 3, so opening the level selection has a one in three
+            // chance of an interstitial.
+            if (UnityEngine.Random.Range(1, 4) == 1)
+            {
+                admob.GetComponent<GoogleMobileAdsDemoScript>().ShowInterstitial();
+            }
         }
         GUILayout.Space(10);
         if (GUILayout.Button(lang.main_menue[lang_select,2], GUILayout.Height(button_height)))
@@ -179,12 +182,6 @@ public class Menue : MonoBehaviour {
     /// </summary>
     static void Levelauswahl()
     {
-        // Evaluated on every OnGUI pass while this screen is open. Range(1, 4) returns 1, 2 or 3,
-        // so each pass has a one in three chance.
-        if (UnityEngine.Random.Range(1, 4) == 1)
-            {
-                admob.GetComponent<GoogleMobileAdsDemoScript>().ShowInterstitial();
-            }
         GUILayout.BeginArea(new Rect((Screen.width / 2) - 150, (Screen.height / 2) - 200, 300, 400));
         GUILayout.Box(lang.main_menue[lang_select,1]);
         int levels;
@@ -221,7 +218,7 @@ public class Menue : MonoBehaviour {
 
         if (GUILayout.Button("→", GUILayout.Height(button_height), GUILayout.Width(70)))
         {
-            if(act_level <= levels)
+            if(act_level < levels)
             {
                 act_level++;
             }

@@ -149,7 +149,9 @@ public class PauseMenu : MonoBehaviour {
     private static void loadData()
     {
         walk_speed = PlayerPrefs.GetFloat("opt_walk");
+        if (walk_speed == 0) { walk_speed = 0.3f; }
         arrange_speed = PlayerPrefs.GetFloat("opt_arrange");
+        if (arrange_speed == 0) { arrange_speed = 2; }
         if (PlayerPrefs.GetInt("opt_fog") == 0) { fog = false; } else { fog = true; }
         if (PlayerPrefs.GetInt("opt_minimap") == 0) { minimap = false; } else { minimap = true; }
 
