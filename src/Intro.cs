@@ -9,16 +9,16 @@ public class Intro : MonoBehaviour
 	{
 		// Unity runs Start as a coroutine because it returns IEnumerator.
 		yield return new WaitForSeconds(2f);
-		global::UnityEngine.Application.LoadLevel("menue");
+		Application.LoadLevel("menue");
 	}
 
 	public virtual void Update()
 	{
-		if (global::UnityEngine.Input.GetKeyDown(KeyCode.Space) || global::UnityEngine.Input.GetKeyDown(KeyCode.Escape) || global::UnityEngine.Input.GetKeyDown(KeyCode.Return))
+		if (Input.GetKeyDown(KeyCode.Space) || Input.GetKeyDown(KeyCode.Escape) || Input.GetKeyDown(KeyCode.Return))
 		{
 			// Skipping with a key does not stop the Start coroutine, but loading a scene destroys
 			// this object and ends it.
-			global::UnityEngine.Application.LoadLevel("menue");
+			Application.LoadLevel("menue");
 		}
 	}
 }
