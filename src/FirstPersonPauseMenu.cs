@@ -28,7 +28,7 @@ public class FirstPersonPauseMenu : MonoBehaviour {
 		windowRect = new Rect(Screen.width/3,Screen.height/2-Screen.height/3,Screen.width/3,Screen.height/2+Screen.height/4);
 		arrowL = (Texture) Resources.Load("textures/GUI/arrowL");
 		arrowR = (Texture) Resources.Load("textures/GUI/arrowR");
-		myGUIskin = (GUISkin)Resources.Load("textures/GUI/CustomGUISkin") as GUISkin;
+		myGUIskin = (GUISkin)Resources.Load("textures/GUI/CustomGUISkin");
 	}
 
 	void waiting() {
