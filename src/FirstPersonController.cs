@@ -21,7 +21,7 @@ public class FirstPersonController : MonoBehaviour {
 	private float verticalRot = 0;
 	private float lookRestriction = 60f;
 
-	private Vector3 help = new Vector3(0,0,0);
+	private Vector3 origin = Vector3.zero;
 
 	private GameObject androidControl;
 	CNAbstractController cnJoystickL, cnJoystickR;
@@ -77,8 +77,8 @@ public class FirstPersonController : MonoBehaviour {
 	void LateUpdate () {
 		if(canControl && !FirstPersonPauseMenu.paused) {
 			loadData();
-			// help stays at zero, so the title hides once z leaves 0 or after 1.5 seconds.
-			if((gameObject.transform.position.z != help.z) || (Time.time > start+1.5f)) {
+			// origin stays at zero, so the title hides once z leaves 0 or after 1.5 seconds.
+			if((gameObject.transform.position.z != origin.z) || (Time.time > start+1.5f)) {
 				gt.enabled = false;
 			}
 			// Look input acts only when either right-stick axis passes ±0.5. Then both axes apply.
